@@ -35,15 +35,6 @@ namespace RenlaTo.Commands.SAP.Tests
             engine.VariableList["vOut"] = "before";
         }
 
-        private static object Read(GuiComponent cell)
-        {
-            if (cell is GuiTextField text)
-                return text.Text;
-            if (cell is GuiComboBox combo)
-                return combo.Value;
-            return ((dynamic)cell).Selected;
-        }
-
         [Fact]
         public async Task ClickToolbarButton_FocusesAndPressesTheButton()
         {
@@ -124,15 +115,16 @@ namespace RenlaTo.Commands.SAP.Tests
         }
 
         [Theory]
-        [InlineData(0, "\"Valve\"", "Valve")]
-        [InlineData(1, "false", false)]
-        [InlineData(2, "true", true)]
-        [InlineData(3, "\"DE\"", "DE")]
-        public async Task SetTableCellValue_WritesTableControlCellByIndex(int column, string cellValue, object expected)
+        [InlineData(0, "\"Valve\"", "Text", "Valve")]
+        [InlineData(1, "false", "Selected", false)]
+        [InlineData(2, "true", "Selected", true)]
+        [InlineData(3, "\"DE\"", "Value", "DE")]
+        public async Task SetTableCellValue_WritesTableControlCellByIndex(int column, string cellValue, string cellProperty, object expected)
         {
             await new SAPSetTableCellValueCommand { v_InstanceName = "vSAP", v_ElementID = "\"wnd[0]/usr/tbl\"", v_Row = "0", v_Column = column.ToString(), v_CellValue = cellValue }.RunCommand(engine);
 
-            Assert.Equal(expected, Read(table.GetCell(0, column)));
+            var cell = table.GetCell(0, column);
+            Assert.Equal(expected, cell.GetType().GetProperty(cellProperty).GetValue(cell));
         }
 
         [Fact]
