@@ -68,11 +68,11 @@ namespace RenlaTo.Commands.SAP.Element
             string vElementID = (string)await VariableMethods.EvaluateCode(v_ElementID, engine);
             // The element must be a GuiButton; any other control type fails the cast here before
             // anything is pressed.
-            sapfewse.GuiButton oMenu = (sapfewse.GuiButton)sapInstance.SapSession.FindById(vElementID);
+            sapfewse.GuiButton oButton = (sapfewse.GuiButton)sapInstance.SapSession.FindById(vElementID);
             // Focus is set before Press so the button is the active control when the click is
             // sent.
-            oMenu.SetFocus();
-            oMenu.Press();
+            oButton.SetFocus();
+            oButton.Press();
         }
 
         public override void Render(IfrmCommandEditor editor, ICommandControls commandControls)
