@@ -90,8 +90,6 @@ namespace RenlaTo.Commands.SAP.Element
             var vColumn = await VariableMethods.EvaluateCode(v_Column, engine);
 
             dynamic oSheet = sapInstance.SapSession.FindById(vElementID);
-            // Captured before branching so the unsupported-type message can report it.
-            var oSheetType = oSheet.Type;
 
             // Declared dynamic because its type depends on the cell: bool for check boxes and
             // radio buttons, string otherwise.
@@ -121,7 +119,7 @@ namespace RenlaTo.Commands.SAP.Element
             {
                 // Nothing is stored when the control type is unsupported, so the output variable
                 // keeps its previous value.
-                throw new Exception("Component Type '" + oSheetType + "' not supported.");
+                throw new Exception("Component Type '" + oSheet.Type + "' not supported.");
             }
 
             // Runs only after a value was read; any cast or lookup failure above skips this

@@ -91,9 +91,6 @@ namespace RenlaTo.Commands.SAP.Element
             var vCellValue = await VariableMethods.EvaluateCode(v_CellValue, engine);
 
             dynamic oSheet = sapInstance.SapSession.FindById(vElementID);
-            // Read before branching so the exception message can name the unsupported control
-            // type.
-            var oSheetType = oSheet.Type;
 
             if (oSheet is sapfewse.GuiGridView)
             {
@@ -122,7 +119,7 @@ namespace RenlaTo.Commands.SAP.Element
             {
                 // Any control that is neither a grid view nor a table control ends the command
                 // here without writing anything.
-                throw new Exception("Component Type '" + oSheetType + "' not supported.");
+                throw new Exception("Component Type '" + oSheet.Type + "' not supported.");
             }
         }
 
